@@ -17,7 +17,7 @@ public class Shake_Target : MonoBehaviour
 		}
 	}
 
-	public virtual void onMouseUp() {
+	public virtual void OnMouseUp() {
 		ObjectHint();
 	}
 
