@@ -50,7 +50,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return active; } }
 
 		internal bool activeInHierarchy {
-			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value) {
