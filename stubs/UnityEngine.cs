@@ -209,11 +209,10 @@ namespace UnityEngine
 			if (input != null){
 				input();
 			}
-			foreach (MonoBehaviour script in Live().Where(s => s.started)){
-				Call(script, "Update");
-			}
-			foreach (MonoBehaviour script in Live().Where(s => s.started)){
-				Call(script, "LateUpdate");
+			foreach (string methodName in new[] { "Update", "LateUpdate" }){
+				foreach (MonoBehaviour script in Live().Where(s => s.started)){
+					Call(script, methodName);
+				}
 			}
 			foreach (Routine routine in routines.ToArray()){
 				if (!(routine.owner && routine.owner.gameObject.activeInHierarchy)){
