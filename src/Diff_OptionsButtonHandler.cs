@@ -27,15 +27,16 @@ public class Diff_OptionsButtonHandler : MonoBehaviour
 
 	/// <summary>
 	/// Unity runs this as a coroutine on touch or click; the delay wait at the end does not gate
-	/// the action, which fires from ClickEffect once the scale animation finishes.
+	/// the action, which fires from ClickEffect once the scale animation finishes, or at once
+	/// when clickEffect is cleared.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown ()
 	{
 		bool b_clickEffect = true;
-		// The check is only against true, so clearing clickEffect in the Inspector skips the
-		// animation and with it TriggerButtonActions.
 		if (this.clickEffect == b_clickEffect) {
 			StartCoroutine_Auto (ClickEffect ());
+		} else {
+			TriggerButtonActions ();
 		}
 		if (soundSource && soundSource.GetComponent<AudioSource> ()) {
 			soundSource.GetComponent<AudioSource> ().PlayOneShot (soundClick);

@@ -14,10 +14,10 @@ public class Diff_WrongClicks : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		// The clip plays twice on start, once on each side of the counter reset.
-		soundSource.GetComponent<AudioSource> ().PlayOneShot (soundClick);	
+		if (soundSource && soundSource.GetComponent<AudioSource> ()) {
+			soundSource.GetComponent<AudioSource> ().PlayOneShot (soundClick);	
+		}
 		Diff_HUD_Manager.wrongClicksConter = 0;
-		soundSource.GetComponent<AudioSource> ().PlayOneShot (soundClick);
 	}
 
 	/// <summary>
@@ -36,7 +36,9 @@ public class Diff_WrongClicks : MonoBehaviour
 		// A tap counts as wrong only when no dialog is open and the remaining count did not change
 		// between press and release.
 		if (Diff_HUD_Manager.dialogDisplayStatus == 0 && previousDiffRemaining == Diff_HUD_Manager.diffRemaining) {
-			soundSource.GetComponent<AudioSource> ().PlayOneShot (soundClick);
+			if (soundSource && soundSource.GetComponent<AudioSource> ()) {
+				soundSource.GetComponent<AudioSource> ().PlayOneShot (soundClick);
+			}
 			Diff_HUD_Manager.wrongClicksConter++;
 		}
 	}

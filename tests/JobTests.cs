@@ -196,7 +196,7 @@ public class JobTests
 		Assert.DoesNotContain(Press(30, "Diff_Jigsaw"), l => l.StartsWith("level:"));
 		Play("load 60");
 		Script<Diff_OptionsButtonHandler>("Diff_DIFF").clickEffect = false;
-		Assert.DoesNotContain(Play("click Diff_DIFF", "wait 0.6"), l => l.StartsWith("level:"));
+		Assert.Contains("level: 61", Play("click Diff_DIFF"));
 	}
 
 	[Fact]
