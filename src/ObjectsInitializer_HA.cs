@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -32,7 +31,7 @@ public class ObjectsInitializer_HA : MonoBehaviour
 					isActivatedBefore = activeObject.IsActivated();
 					if (!isActivatedBefore){
 						activeObject.Activate(true);
-						Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Loop Index j = ", i), "\n"));
+						Debug.Log("Loop Index j = " + i + "\n");
 						activeObject.OverrideObjectsSettings(overrideActiveObjectsSettings);
 					}
 					if (!isActivatedBefore) {
