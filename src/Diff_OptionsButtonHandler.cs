@@ -32,8 +32,7 @@ public class Diff_OptionsButtonHandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnMouseDown ()
 	{
-		bool b_clickEffect = true;
-		if (this.clickEffect == b_clickEffect) {
+		if (clickEffect) {
 			StartCoroutine_Auto (ClickEffect ());
 		} else {
 			TriggerButtonActions ();
