@@ -104,7 +104,7 @@ public class Diff_OptionsButtonHandler : MonoBehaviour
 		}
 
 		// Snaps back to the exact starting scale, since the last step usually overshoots it.
-		thisTransform.localScale = thisTransform.localScale = initScale;
+		thisTransform.localScale = initScale;
 		TriggerButtonActions ();
 	}
 

@@ -116,7 +116,7 @@ public class HA_OptionsButton_Handler : MonoBehaviour
 			thisTransform.localScale = scale;
 		}
 
-		thisTransform.localScale = thisTransform.localScale = initScale;
+		thisTransform.localScale = initScale;
 	}
 
 	public virtual void Main ()

@@ -38,7 +38,7 @@ public class MoreAppsScript : MonoBehaviour
 		}
 		// Restores the recorded start scale so the small overshoot or undershoot left by the loops
 		// does not build up over repeated runs.
-		thisTransform.localScale = thisTransform.localScale = initScale;
+		thisTransform.localScale = initScale;
 	}
 
 	/// <summary>
@@ -113,7 +113,7 @@ public class MoreAppsScript : MonoBehaviour
 			}
 		}
 		// Snaps back to the recorded scale because the loops stop slightly off it.
-		thisTransform.localScale = thisTransform.localScale = initScale;
+		thisTransform.localScale = initScale;
 	}
 
 	public virtual void Main() {

@@ -62,7 +62,7 @@ public class SubmitButton : MonoBehaviour
 			thisTransform.localScale = new Vector3(thisTransform.localScale.x - 1 * Time.deltaTime, thisTransform.localScale.y, thisTransform.localScale.z);
 			thisTransform.localScale = new Vector3(thisTransform.localScale.x, thisTransform.localScale.x, thisTransform.localScale.z);
 		}
-		thisTransform.localScale = thisTransform.localScale = initScale;
+		thisTransform.localScale = initScale;
 	}
 
 	public virtual void Main() {

@@ -129,7 +129,7 @@ public class Zoom_Button_Handler : MonoBehaviour
 			this.thisTransform.localScale = new Vector3(this.thisTransform.localScale.x - 1 * Time.deltaTime, this.thisTransform.localScale.y, this.thisTransform.localScale.z);
 			this.thisTransform.localScale = new Vector3(this.thisTransform.localScale.x, this.thisTransform.localScale.x, this.thisTransform.localScale.z);
 		}
-		this.thisTransform.localScale = this.thisTransform.localScale = initScale;
+		this.thisTransform.localScale = initScale;
 	}
 
 	public virtual void Main() {
