@@ -15,16 +15,16 @@ public class Zoom_Button_Handler : MonoBehaviour
 	private GameManager gameManager;
 	private float zoomModifier;
 	private Vector2 touchDeltaPosition;
-	private float tempX;
-	private float tempY;
+	private float targetX;
+	private float targetY;
 	private int IsZoomFeatureEnabled;
 
 	public virtual void Start() {
 		this.zoomInState = 0;
 		this.zoomModifier = 1.4f;
 		this.thisTransform = GetComponent<Transform>();
-		this.tempX = 0;
-		this.tempY = 0;
+		this.targetX = 0;
+		this.targetY = 0;
 		this.IsZoomFeatureEnabled = 1;
 	}
 
@@ -38,33 +38,33 @@ public class Zoom_Button_Handler : MonoBehaviour
 				this.touchDeltaPosition = UnityEngine.Input.GetTouch(0).deltaPosition;
 				// The x delta is scaled by 6.8 times the screen aspect ratio; the y factor reduces
 				// to 6.8, so a 10-pixel drag moves y by 68 units.
-				this.tempX = this.activeObjectsTransform.localPosition.x + this.touchDeltaPosition.x * Screen.height * 6.8f / Screen.width;
-				this.tempY = this.activeObjectsTransform.localPosition.y + this.touchDeltaPosition.y * Screen.height * 6.8f / Screen.height;
-				if (!(this.tempX >= -506)){
-					this.tempX = -506;
+				this.targetX = this.activeObjectsTransform.localPosition.x + this.touchDeltaPosition.x * Screen.height * 6.8f / Screen.width;
+				this.targetY = this.activeObjectsTransform.localPosition.y + this.touchDeltaPosition.y * Screen.height * 6.8f / Screen.height;
+				if (!(this.targetX >= -506)){
+					this.targetX = -506;
 				}
 				else {
-					if (!(this.tempX <= -96)){
-						this.tempX = -96;
+					if (!(this.targetX <= -96)){
+						this.targetX = -96;
 					}
 				}
-				if (!(this.tempY >= 82)){
-					this.tempY = 82;
+				if (!(this.targetY >= 82)){
+					this.targetY = 82;
 				}
 				else {
-					if (!(this.tempY <= 340)){
-						this.tempY = 340;
+					if (!(this.targetY <= 340)){
+						this.targetY = 340;
 					}
 				}
 			}}
 			// Returns early once the scene already sits on the target, so MoveTowards is not
 			// called needlessly.
-			if (this.activeObjectsTransform.localPosition.x == this.tempX){if (this.activeObjectsTransform.localPosition.y == this.tempY){
+			if (this.activeObjectsTransform.localPosition.x == this.targetX){if (this.activeObjectsTransform.localPosition.y == this.targetY){
 				return;
 			}}
 			// Slides toward the target at 360 units per second rather than jumping, which smooths
 			// jerky touch deltas.
-			this.activeObjectsTransform.localPosition = Vector3.MoveTowards(this.activeObjectsTransform.localPosition, new Vector3(this.tempX, this.tempY, 0), 360 * Time.deltaTime);
+			this.activeObjectsTransform.localPosition = Vector3.MoveTowards(this.activeObjectsTransform.localPosition, new Vector3(this.targetX, this.targetY, 0), 360 * Time.deltaTime);
 		}
 	}
 
@@ -86,8 +86,8 @@ public class Zoom_Button_Handler : MonoBehaviour
 				this.activeObjectsTransform.localScale = new Vector3(this.activeObjectsTransform.localScale.x, this.zoomModifier, this.activeObjectsTransform.localScale.z);
 				// The pan target differs from the starting position, so LateUpdate glides the
 				// scene from (-96, 82) to (-240, 200) right after zooming in.
-				this.tempX = -240f;
-				this.tempY = 200f;
+				this.targetX = -240f;
+				this.targetY = 200f;
 				this.activeObjectsTransform.localPosition = new Vector3(-96, this.activeObjectsTransform.localPosition.y, this.activeObjectsTransform.localPosition.z);
 				this.activeObjectsTransform.localPosition = new Vector3(this.activeObjectsTransform.localPosition.x, 82, this.activeObjectsTransform.localPosition.z);
 				this.zoomInState = 1;
@@ -115,8 +115,8 @@ public class Zoom_Button_Handler : MonoBehaviour
 		this.zoomInState = 0;
 		this.activeObjectsTransform.localScale = new Vector3(1f, this.activeObjectsTransform.localScale.y, this.activeObjectsTransform.localScale.z);
 		this.activeObjectsTransform.localScale = new Vector3(this.activeObjectsTransform.localScale.x, 1f, this.activeObjectsTransform.localScale.z);
-		this.tempX = 0;
-		this.tempY = 0;
+		this.targetX = 0;
+		this.targetY = 0;
 		this.activeObjectsTransform.localPosition = new Vector3(0, this.activeObjectsTransform.localPosition.y, this.activeObjectsTransform.localPosition.z);
 		this.activeObjectsTransform.localPosition = new Vector3(this.activeObjectsTransform.localPosition.x, 0, this.activeObjectsTransform.localPosition.z);
 	}
